@@ -14,8 +14,9 @@ namespace Billing
 
         public static bool Purchase(string productId)
         {
-            Debug.Log("Store: purchase of " + productId + (paid.Contains(productId) ? " completed" : " failed, unpaid"));
-            return paid.Contains(productId);
+            bool completed = paid.Contains(productId);
+            Debug.Log("Store: purchase of " + productId + (completed ? " completed" : " failed, unpaid"));
+            return completed;
         }
 
         public static IEnumerable<string> Restore()
