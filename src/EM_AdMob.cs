@@ -285,7 +285,7 @@ public class EM_AdMob : MonoBehaviour {
         }
     }
 
-    public bool ShowShowAdMobRewardedInterstitial()
+    public bool ShowAdMobRewardedInterstitial()
     {
         if (rewardBasedVideo.IsLoaded())
         {

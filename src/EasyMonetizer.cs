@@ -64,7 +64,7 @@ namespace BrireLio.EasyMonetizer
                 case ADMOBINTERSTITIAL:
                     return admob.CheckAdmobAdAvailability(advert) && admob.ShowAdMobInterstitial();
                 case ADMOBREWARDEDINTERSTITIAL:
-                    return admob.CheckAdmobAdAvailability(advert) && admob.ShowShowAdMobRewardedInterstitial();
+                    return admob.CheckAdmobAdAvailability(advert) && admob.ShowAdMobRewardedInterstitial();
                 case ADMOBCUSTOMNATIVE:
                     return admob.CheckAdmobAdAvailability(advert) && admob.ShowAdMobCustomNative();
                 case UNITYINTERSTITIAL:

@@ -55,7 +55,7 @@ public class AdTests
     public void AdMobRewardedVideo_RewardReachesTheMediator()
     {
         EM_AdMob admob = Network<EM_AdMob>();
-        string log = Play.Run(() => Assert.True(admob.ShowShowAdMobRewardedInterstitial()));
+        string log = Play.Run(() => Assert.True(admob.ShowAdMobRewardedInterstitial()));
         Assert.Contains("User rewarded with: 1 reward", log);
         Assert.Contains("EasyMonetizer: the player earned the reward of a video from AdMob.", log);
         Assert.True(admob.CheckAdmobAdAvailability(ADMOBREWARDEDINTERSTITIAL));
