@@ -51,36 +51,36 @@ public class WaveManager : MonoBehaviour
             for(int i= 0; i < enemyLevels.Length; i++)
             {
                 string name = string.Empty;
-                switch((int)enemyLevels[i])
+                switch(enemyLevels[i])
                 {
-                    case (int)EnemyLevel.L1:
+                    case EnemyLevel.L1:
                         name = "LVL1";
                     break;
-                    case (int)EnemyLevel.L2:
+                    case EnemyLevel.L2:
                         name = "LVL2";
                         break;
-                    case (int)EnemyLevel.L3:
+                    case EnemyLevel.L3:
                         name = "LVL3";
                         break;
-                    case (int)EnemyLevel.L4:
+                    case EnemyLevel.L4:
                         name = "LVL4";
                         break;
-                    case (int)EnemyLevel.L5:
+                    case EnemyLevel.L5:
                         name = "LVL5";
                         break;
-                    case (int)EnemyLevel.L6:
+                    case EnemyLevel.L6:
                         name = "LVL6";
                         break;
-                    case (int)EnemyLevel.L7:
+                    case EnemyLevel.L7:
                         name = "LVL7";
                         break;
-                    case (int)EnemyLevel.L8:
+                    case EnemyLevel.L8:
                         name = "LVL8";
                         break;
-                    case (int)EnemyLevel.L9:
+                    case EnemyLevel.L9:
                         name = "LVL9";
                         break;
-                    case (int)EnemyLevel.L10:
+                    case EnemyLevel.L10:
                         name = "LVL10";
                         break;
                 }
