@@ -114,9 +114,7 @@ public class GDK_MainMenu : MonoBehaviour
 	/// </summary>
 	public void ShareGame()
 	{
-		string storeName = string.Empty;
-
-		storeName = "Google Play Store";
+		string storeName = "Google Play Store";
 
 		VoxelBusters.NativePlugins.ShareSheet _shareSheet = new VoxelBusters.NativePlugins.ShareSheet();
 		_shareSheet.Text = Application.productName + " - Get this game from the " + storeName + " now !";
