@@ -330,9 +330,7 @@ public class EM_AdMob : MonoBehaviour {
     /// </summary>
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        string type = args.Type;
-        double amount = args.Amount;
-        print("User rewarded with: " + amount.ToString() + " " + type);
+        print("User rewarded with: " + args.Amount + " " + args.Type);
         // Requires an EasyMonetizer component on the same GameObject.
         gameObject.GetComponent<EasyMonetizer>().RewardedVideoCompleteCallBack("AdMob");
         // Clearing the flag before unsubscribing lets RequestRewardBasedVideo re-add exactly one
