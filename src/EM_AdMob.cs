@@ -156,11 +156,7 @@ public class EM_AdMob : MonoBehaviour {
 		case AdNetworkSequence.AdvertType.ADMOBCUSTOMNATIVE:
 			// nativeAdLoaded is set by the load handler and cleared once the ad is shown or fails
 			// to load.
-			if (nativeAdLoaded) {
-				adAvailability = true;
-			} else {
-				adAvailability = false;
-			}
+			adAvailability = nativeAdLoaded;
 			break;
 		}
 		return adAvailability;
