@@ -39,7 +39,7 @@ public class EM_AdMob : MonoBehaviour {
 	/// Settings are stored before the four requests because each request reads the ad unit fields
 	/// and Device_ID, and RequestBanner reads BannerSize and BannerPosition.
 	/// </summary>
-	public void InitializeAdMob(string appID,string BannerID, string InterstitialID, string RewardedInterstitialID, string NativeExpressID, int bannersize, int bannerposition, bool testmode)
+	public void InitializeAdMob(string appID,string BannerID, string InterstitialID, string RewardedInterstitialID, string CustomNativeID, int bannersize, int bannerposition, bool testmode)
     {
 		SetBannerValues (bannersize, bannerposition);
 		TestMode = testmode;
@@ -50,7 +50,7 @@ public class EM_AdMob : MonoBehaviour {
 		BannerAdUnit = BannerID;
 		InterstitialAdUnit = InterstitialID;
 		RewardedInterstitialAdUnit = RewardedInterstitialID;
-		CustomNativeAdUnit = NativeExpressID;
+		CustomNativeAdUnit = CustomNativeID;
 		MobileAds.Initialize (AppID);
 		CustomNativeCanvas = Resources.Load ("BrireLio/EasyMonetizer/CustomNative/CustomNativeCanvas") as GameObject;
         RequestBanner();
