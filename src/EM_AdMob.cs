@@ -18,7 +18,7 @@ public class EM_AdMob : MonoBehaviour {
 	InterstitialAd interstitial;
 	RewardBasedVideoAd rewardBasedVideo;
 	CustomNativeTemplateAd customNative;
-	AdLoader NativeAd;
+	AdLoader NativeAdLoader;
 	bool nativeAdLoaded;
 	Texture2D mainImageTexture;
 	string headline;
@@ -174,14 +174,14 @@ public class EM_AdMob : MonoBehaviour {
 
     private void RequestCustomNative()
     {
-        NativeAd = new AdLoader.Builder(CustomNativeAdUnit)
+        NativeAdLoader = new AdLoader.Builder(CustomNativeAdUnit)
         .ForCustomNativeAd("YOUR_CUSTOM_TEMPLATE_ID").Build();
         AdRequest request = new AdRequest.Builder().Build();
-        NativeAd.LoadAd(request);
+        NativeAdLoader.LoadAd(request);
         // Handlers are attached after LoadAd is called; a load that completes before this point
         // would not be seen.
-        NativeAd.OnCustomNativeTemplateAdLoaded += HandleCustomNativeAdLoaded;
-        NativeAd.OnAdFailedToLoad += HandleCustomNativeAdFailedToLoad;
+        NativeAdLoader.OnCustomNativeTemplateAdLoaded += HandleCustomNativeAdLoaded;
+        NativeAdLoader.OnAdFailedToLoad += HandleCustomNativeAdFailedToLoad;
     }
 
     private void RequestRewardBasedVideo()
@@ -309,7 +309,7 @@ public class EM_AdMob : MonoBehaviour {
         Debug.LogWarning("AdMob: Custom native Ad failed to load.");
         // The failure handler detaches itself, so a later failure on this loader is not logged;
         // RequestCustomNative builds a new loader with its own handlers.
-        NativeAd.OnAdFailedToLoad -= this.HandleCustomNativeAdFailedToLoad;
+        NativeAdLoader.OnAdFailedToLoad -= this.HandleCustomNativeAdFailedToLoad;
     }
 
     public void HandleInterstitialClosed(object sender, EventArgs args)
