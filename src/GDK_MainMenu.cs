@@ -51,8 +51,7 @@ public class GDK_MainMenu : MonoBehaviour
 	}
 
 	/// <summary>
-	/// GetKey stays true while the key is held, so OpenExitScreen and its button sound run on every
-	/// frame of the press.
+	/// GetKeyDown is true only on the first frame of the press, so the exit screen opens once.
 	/// </summary>
 	void Update()
 	{
@@ -60,7 +59,7 @@ public class GDK_MainMenu : MonoBehaviour
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			// Back button (esc) for exit screen
-			if (Input.GetKey("escape"))
+			if (Input.GetKeyDown("escape"))
 				OpenExitScreen();
 		}
 	}

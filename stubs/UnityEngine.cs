@@ -17,17 +17,19 @@ namespace UnityEngine
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static List<Action> later = new List<Action>();
         internal static string activeScene, pendingScene;
-        internal static string[] heldKeys = new string[0];
+        internal static string[] heldKeys = new string[0], pressedKeys = new string[0];
 
         // The objects of the loaded scene and those kept across loads.
         public static IEnumerable<GameObject> Objects => objects;
 
         public static void AddScene(string name, Action build) => scenes[name] = build;
 
-        // Runs one frame with the named keys held down: a pending scene load, the
-        // native callbacks of the last frame, then Start and Update on active behaviours.
+        // Runs one frame with the named keys held down, pressed if the last frame did not hold them:
+        // a pending scene load, the native callbacks of the last frame, then Start and Update on
+        // active behaviours.
         public static void Frame(params string[] keys)
         {
+            pressedKeys = keys.Except(heldKeys).ToArray();
             heldKeys = keys;
             if (pendingScene != null)
             {
@@ -48,7 +50,6 @@ namespace UnityEngine
                 }
                 behaviour.Call("Update");
             }
-            heldKeys = new string[0];
         }
 
         // What a device's native side reports back: it arrives on the next frame.
@@ -248,7 +249,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKey(string name) => Engine.heldKeys.Contains(name);
+        public static bool GetKeyDown(string name) => Engine.pressedKeys.Contains(name);
     }
 
     public static class Random
