@@ -45,50 +45,47 @@ public class WaveManager : MonoBehaviour
             temp.Add(GameMeta.GetEnemyAttributeMeta(enemyLevels[i]));
         }
 
-        // update number of available enemy levels
-        if(enemyLevels.Length <= enemyCounter.Length)
+        // update number of available enemy levels; levels past the last counter get none
+        for(int i= 0; i < enemyLevels.Length && i < enemyCounter.Length; i++)
         {
-            for(int i= 0; i < enemyLevels.Length; i++)
+            string name = string.Empty;
+            switch(enemyLevels[i])
             {
-                string name = string.Empty;
-                switch(enemyLevels[i])
-                {
-                    case EnemyLevel.L1:
-                        name = "LVL1";
+                case EnemyLevel.L1:
+                    name = "LVL1";
+                break;
+                case EnemyLevel.L2:
+                    name = "LVL2";
                     break;
-                    case EnemyLevel.L2:
-                        name = "LVL2";
-                        break;
-                    case EnemyLevel.L3:
-                        name = "LVL3";
-                        break;
-                    case EnemyLevel.L4:
-                        name = "LVL4";
-                        break;
-                    case EnemyLevel.L5:
-                        name = "LVL5";
-                        break;
-                    case EnemyLevel.L6:
-                        name = "LVL6";
-                        break;
-                    case EnemyLevel.L7:
-                        name = "LVL7";
-                        break;
-                    case EnemyLevel.L8:
-                        name = "LVL8";
-                        break;
-                    case EnemyLevel.L9:
-                        name = "LVL9";
-                        break;
-                    case EnemyLevel.L10:
-                        name = "LVL10";
-                        break;
-                }
-                enemyCounter[i].transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text = name;
-                // The counters are found later by this name, not by position.
-                enemyCounter[i].transform.GetChild(1).name = enemyLevels[i].ToString();
-                enemyCounter[i].SetActive(true);
+                case EnemyLevel.L3:
+                    name = "LVL3";
+                    break;
+                case EnemyLevel.L4:
+                    name = "LVL4";
+                    break;
+                case EnemyLevel.L5:
+                    name = "LVL5";
+                    break;
+                case EnemyLevel.L6:
+                    name = "LVL6";
+                    break;
+                case EnemyLevel.L7:
+                    name = "LVL7";
+                    break;
+                case EnemyLevel.L8:
+                    name = "LVL8";
+                    break;
+                case EnemyLevel.L9:
+                    name = "LVL9";
+                    break;
+                case EnemyLevel.L10:
+                    name = "LVL10";
+                    break;
             }
+            enemyCounter[i].transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text = name;
+            // The counters are found later by this name, not by position.
+            enemyCounter[i].transform.GetChild(1).name = enemyLevels[i].ToString();
+            enemyCounter[i].SetActive(true);
         }
 
         // The retry loop below ends only if enough free points exist, so the count is capped here.
